@@ -43,7 +43,7 @@ public class ButtonMenuManager : MonoBehaviour
 				string changelog = string.Empty ;
 				if(VarsManager.isAmazon())
 				{
-					changelog = "v 1.0.2 minor bug fixes\x0B 1.0.1 bug fixes (fix high scores and high scores facebook)\nv 1.0.0 First release";
+					changelog = "v 1.0.2 minor bug fixes\nv 1.0.1 bug fixes (fix high scores and high scores facebook)\nv 1.0.0 First release";
 				}
 				else
 				{

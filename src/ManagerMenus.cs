@@ -81,6 +81,8 @@ public class ManagerMenus : MonoBehaviour
 	// Update is called once per frame
 	void Update ()
 	{
+		if(gameServicesDialogOpened)
+			dialogOnlyRefreshButtons(AndroidPlugin.GameServices.isSignedIn());
 	}
 
 

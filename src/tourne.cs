@@ -32,6 +32,7 @@ public class tourne : MonoBehaviour
 	// Use this for initialization
 	void Start ()
 	{
+		init();
 	}
 	
 	// Update is called once per frame
