@@ -25,7 +25,7 @@ public class tourne : MonoBehaviour
 		for (int i = 0; i < FRAMESCOUNT; i++)
 		{
 			// Frame i is i*6 degrees around Y when y is 1, e.g. frame 15 is 90 degrees.
-			framesRot[i] = Quaternion.Euler(0f, y * i * 360 / FRAMESCOUNT, 0f);
+			framesRot[i] = Quaternion.Euler(x * i * 360 / FRAMESCOUNT, y * i * 360 / FRAMESCOUNT, z * i * 360 / FRAMESCOUNT);
 		}
 	}
 	

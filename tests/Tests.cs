@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Text;
 using AndroidPlugin;
 using MM.Managers;
@@ -301,6 +302,13 @@ public class Tests
 		Time.time = 1.5f;
 		Engine.Frame();
 		Assert.Equal(q, t.transform.localRotation);
+		typeof(tourne).GetField("alreadyComputedQuaternions", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, false);
+		tourne.x = 1f;
+		tourne.y = 0f;
+		tourne.init();
+		game.PAUSED = false;
+		Engine.Frame();
+		Assert.Equal(1, Math.Abs(t.transform.localRotation.x), 4);
 	}
 
 	[Fact]
