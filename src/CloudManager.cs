@@ -59,8 +59,7 @@ public class CloudManager : MonoBehaviour
 
 	public static byte[] StrToByteArray(string str)
 	{
-		System.Text.UTF8Encoding  encoding=new System.Text.UTF8Encoding(); 
-		return encoding.GetBytes(str);
+		return new System.Text.UTF8Encoding().GetBytes(str);
 	}
 	
 	public void saveValues()
