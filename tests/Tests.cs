@@ -8,7 +8,7 @@ using MM.Managers;
 using UnityEngine;
 using Xunit;
 
-// A test a job of ../shared/JOBS.md, then rules; one class, as the engine stand-in is static.
+// A test a job, then rules; one class, as the engine stand-in is static.
 public class Tests
 {
 	const string amazon = "com.amazon.venezia";
@@ -71,7 +71,7 @@ public class Tests
 	}
 
 	[Fact]
-	public void Job01_OpenHome()
+	public void OpenHome()
 	{
 		start();
 		Assert.True(ManagerMenus.Instance.musicOn.activeSelf && ManagerMenus.Instance.soundOn.activeSelf);
@@ -91,7 +91,7 @@ public class Tests
 	}
 
 	[Fact]
-	public void Job02_AmazonLayout()
+	public void AmazonLayout()
 	{
 		start(amazon);
 		ManagerMenus m = ManagerMenus.Instance;
@@ -107,7 +107,7 @@ public class Tests
 	}
 
 	[Fact]
-	public void Job03_Screens()
+	public void Screens()
 	{
 		start();
 		FB.IsLoggedIn = true;
@@ -125,7 +125,7 @@ public class Tests
 	}
 
 	[Fact]
-	public void Job04_About()
+	public void About()
 	{
 		foreach (string installer in new[] { null, amazon })
 		{
@@ -138,7 +138,7 @@ public class Tests
 	}
 
 	[Fact]
-	public void Job05_ToggleMusic()
+	public void ToggleMusic()
 	{
 		start();
 		click("changeMusic");
@@ -151,7 +151,7 @@ public class Tests
 	}
 
 	[Fact]
-	public void Job06_ToggleSound()
+	public void ToggleSound()
 	{
 		start();
 		click("changeSound");
@@ -166,7 +166,7 @@ public class Tests
 	}
 
 	[Fact]
-	public void Job07_LaunchGame()
+	public void LaunchGame()
 	{
 		start();
 		GlobalManager manager = GlobalManager.Instance;
@@ -183,7 +183,7 @@ public class Tests
 	}
 
 	[Fact]
-	public void Job08_Quit()
+	public void Quit()
 	{
 		start();
 		click("QuitYes");
@@ -191,7 +191,7 @@ public class Tests
 	}
 
 	[Fact]
-	public void Job09_SocialAndStorePages()
+	public void SocialAndStorePages()
 	{
 		start();
 		click("Facebook", "Share", "MoreGames", "OtherGames", "News", "PrivacyPolicy", "newsLetter");
@@ -200,7 +200,7 @@ public class Tests
 	}
 
 	[Fact]
-	public void Job10_AchievementsAndLeaderboards()
+	public void AchievementsAndLeaderboards()
 	{
 		start();
 		click("androidAchievements", "androidLeaderboards", "gameCenter");
@@ -208,7 +208,7 @@ public class Tests
 	}
 
 	[Fact]
-	public void Job11_GameServicesDialog()
+	public void GameServicesDialog()
 	{
 		start();
 		ManagerMenus m = ManagerMenus.Instance;
@@ -223,7 +223,7 @@ public class Tests
 	}
 
 	[Fact]
-	public void Job12_GuardedClicks()
+	public void GuardedClicks()
 	{
 		start();
 		MagmaFaceBook.WAITFORFACEBOOKUI = true;
@@ -237,7 +237,7 @@ public class Tests
 	}
 
 	[Fact]
-	public void Job13_CloudSave()
+	public void CloudSave()
 	{
 		start();
 		setPrefs(120, 4, 37, 1);
@@ -247,7 +247,7 @@ public class Tests
 
 	// Merge rules, a hand-edited value, bad payloads.
 	[Fact]
-	public void Job14_CloudLoadMerges()
+	public void CloudLoadMerges()
 	{
 		start();
 		setPrefs(120, 4, 37, 1);
@@ -267,7 +267,7 @@ public class Tests
 	}
 
 	[Fact]
-	public void Job15_ExplodingPlatform()
+	public void ExplodingPlatform()
 	{
 		Engine.Reset();
 		float step = new GameObject("game").AddComponent<GameManager>().speedLinearExplodeSuperman * Time.deltaTime;
@@ -288,7 +288,7 @@ public class Tests
 	}
 
 	[Fact]
-	public void Job16_SpinningObject()
+	public void SpinningObject()
 	{
 		Engine.Reset();
 		GameManager game = new GameObject("game").AddComponent<GameManager>();
@@ -312,7 +312,7 @@ public class Tests
 	}
 
 	[Fact]
-	public void Job17_Sprites()
+	public void Sprites()
 	{
 		start();
 		LoadTextures first = LoadTextures.Instance;
