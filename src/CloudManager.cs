@@ -114,24 +114,24 @@ public class CloudManager : MonoBehaviour
 		Debug.Log("CLOUD  unstreamAndUpdateDatas:" + s);
 		string[] splitArray = s.Split(new char[] { '|' });
 		VarsManager.Instance.setHighScore(int.Parse(splitArray[0]));
-		int my2 = int.Parse(splitArray[1]);
-		int my3 = int.Parse(splitArray[2]);
-		int my4 = int.Parse(splitArray[3]);
+		int bubblesLost = int.Parse(splitArray[1]);
+		int totalCollectedBubbles = int.Parse(splitArray[2]);
+		int tutoSuperMan = int.Parse(splitArray[3]);
 		
 		// Counters are merged by keeping the larger value so a cloud copy never lowers local
 		// progress.
-		if(my2 > SecurePrefs.GetInt("bubblesLost", 0))
+		if(bubblesLost > SecurePrefs.GetInt("bubblesLost", 0))
 		{
-			SecurePrefs.SetInt("bubblesLost", my2);
+			SecurePrefs.SetInt("bubblesLost", bubblesLost);
 		}
 		
-		if(my3 > SecurePrefs.GetInt("totalCollectedBubbles", 0))
+		if(totalCollectedBubbles > SecurePrefs.GetInt("totalCollectedBubbles", 0))
 		{
-			SecurePrefs.SetInt("totalCollectedBubbles", my3);
+			SecurePrefs.SetInt("totalCollectedBubbles", totalCollectedBubbles);
 		}
 
 		// The tutorial flag is only ever set to 1 from the cloud, never cleared.
-		if(my4  == 1)
+		if(tutoSuperMan  == 1)
 		{
 			SecurePrefs.SetInt("tutoSuperMan", 1);
 		}
