@@ -52,9 +52,9 @@ public class CloudManager : MonoBehaviour
 	public byte[] streamAllDatasToBytes(bool debug = false)
 	{
 
-		string myString = streamAllDatas(debug);
-		Debug.Log("CLOUD streamAllDatasToBytes =" + myString);
-		return StrToByteArray(myString);
+		string datas = streamAllDatas(debug);
+		Debug.Log("CLOUD streamAllDatasToBytes =" + datas);
+		return StrToByteArray(datas);
 	}
 
 	public static byte[] StrToByteArray(string str)
