@@ -66,7 +66,7 @@ public class Tests
 
 	static void setPrefs(params int[] values)
 	{
-		for (int i = 0; i < 4; i++)
+		for (int i = 0; i < keys.Length; i++)
 			SecurePrefs.SetInt(keys[i], values[i]);
 	}
 
